@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Net.Security;
 using System.IO;
 using System.IO.Ports;
-using RBA_SDK_CS;
+using RBA_SDK;
 using System.Diagnostics;
 
 namespace RBASDKSampleApp

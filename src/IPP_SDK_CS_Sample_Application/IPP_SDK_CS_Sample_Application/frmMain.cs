@@ -10,17 +10,6 @@ namespace RBASDKSampleApp
     {
         //member variable declarations
 
-        private System.Windows.Forms.TextBox txtPinAccountNumber;
-        private System.Windows.Forms.ComboBox cmbPinEncryptionIndex;
-        private System.Windows.Forms.ComboBox cmbPinEncryptionMethod;
-        private System.Windows.Forms.TextBox txtPinPromptID;
-        private System.Windows.Forms.TextBox txtVarID;
-        private System.Windows.Forms.TextBox txtSuspendSteps_3300;
-        private System.Windows.Forms.TextBox txtUpdateStepList_3300;
-        private System.Windows.Forms.TextBox txtUpdateStepList_3301;
-        private System.Windows.Forms.TextBox txtSuspendSteps_3301;
-        private System.Windows.Forms.TextBox txtPINFormName;
-
         //void SetVariable - simple method for setting a variable for M:3.28
         private void SetVariable_28(string varID, string varData)
         {

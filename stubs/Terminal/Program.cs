@@ -1,0 +1,7 @@
+namespace Terminal
+{
+    static class Program
+    {
+        static void Main(string[] args) { }
+    }
+}
