@@ -909,9 +909,9 @@ namespace RBASDKSampleApp
         {
             // See if a RBA.log file exists in the folder where the application is running 
             // and if so, delete it...
-            if (File.Exists(Application.StartupPath + @"\RBA.log"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "RBA.log")))
             {
-                File.Delete(Application.StartupPath + @"\RBA.log");
+                File.Delete(Path.Combine(Application.StartupPath, "RBA.log"));
             }
         }
 

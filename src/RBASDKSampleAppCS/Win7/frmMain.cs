@@ -274,7 +274,7 @@ namespace RBASDKSampleApp
                     //File should be present in bin folder
                     string line;
                     string[] words = new string[3];
-                    string filename = Application.StartupPath + @"\config.txt";
+                    string filename = Path.Combine(Application.StartupPath, "config.txt");
                     using (StreamReader sr = new StreamReader(filename))
                     {
                         while ((line = sr.ReadLine()) != null)
@@ -327,7 +327,7 @@ namespace RBASDKSampleApp
         {
             try
             {
-                System.Diagnostics.Process.Start(Application.StartupPath + @"\config.txt");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "config.txt"));
             }
             catch (Exception ex)
             {
@@ -500,11 +500,11 @@ namespace RBASDKSampleApp
 
                 try
                 {
-                    using (StreamWriter sw = File.CreateText(Application.StartupPath + @"\" + Path.GetFileName(filename)))
+                    using (StreamWriter sw = File.CreateText(Path.Combine(Application.StartupPath, Path.GetFileName(filename))))
                     {
                         sw.Write(fileContent);
                         sw.Close();
-                        pinpadLogger("File successfully created: " + Application.StartupPath + @"\" + Path.GetFileName(filename));
+                        pinpadLogger("File successfully created: " + Path.Combine(Application.StartupPath, Path.GetFileName(filename)));
                     }
                 }
                 catch (Exception ex)
