@@ -44,7 +44,6 @@ namespace RBASDKSampleApp
                     if (s.Contains("T4F") && getMain().chkParseEMVTags.Checked)
                     {
                         m_main.pinpadLogger("Tag 4F(Application Identifier): " + s);
-                        m_main.pinpadLogger("Tag 4F(Application Identifier): " + s);
                         if (s.Contains("A000000003") || s.Contains("A00000009"))
                             CardBrand = enumCardBrand.VISA;
                         else if (s.Contains("A00000002"))
@@ -954,7 +953,6 @@ namespace RBASDKSampleApp
                     {
                         m_main.pinpadLogger("Tag 8E(Cardholder Verification ): " + s);
                         m_main.pinpadLogger("---------Cardholder Verification (T8E)---------");
-                        m_main.pinpadLogger(s);
 
                         int length = (Convert.ToInt32(s.Substring(4, 2), 16)) * 2;
                         int i = 8; string amountX = s.Substring(i, 8); i += 8; string amountY = s.Substring(i, 8); i += 8;

@@ -842,7 +842,13 @@ namespace RBASDKSampleApp
 
         private void btnSetEMVVariables_33_08()
         {
-
+            ERROR_ID nAPIError;
+            nAPIError = RBA_API.SetParam(PARAMETER_ID.PARAM_PPAD_EMV_PARAM_CARD_TYPE, "00");
+            nAPIError = RBA_API.SetParam(PARAMETER_ID.PARAM_PPAD_EMV_PARAM_CARD_POS, "0");
+            nAPIError = RBA_API.SetParam(PARAMETER_ID.PARAM_PPAD_EMV_PARAM_LOOP_IDENT, "0");
+            nAPIError = RBA_API.SetParam(PARAMETER_ID.PARAM_PPAD_EMV_PARAM_TYPE_AND_DATA, txtParmTypeAndData.Text);
+            nAPIError = RBA_API.ProcessMessage(MESSAGE_ID.GMSG_PPAD_EMV_PARAM);
+            pinpadLoggerWithTimestamp("ProcessMessage 33.08 " + nAPIError);
         }
 
         private void btnContactXMLFilename_Click(object sender, EventArgs e)
