@@ -14,6 +14,18 @@ namespace Terminal
         /// </summary>
         static int Main(string[] args)
         {
+            const string Usage = "Usage: Terminal [--port N | --connect HOST:PORT | --serial DEVICE | --usb VID:PID] [--tls CERT KEY]\n" +
+                "  --port N            listen on 127.0.0.1:N (default 12000)\n" +
+                "  --connect HOST:PORT connect out to a program in server mode (loopback only)\n" +
+                "  --serial DEVICE     talk over a serial device (one end of a socat pty pair)\n" +
+                "  --usb VID:PID       present itself as that USB device (hex, e.g. 0B00:0073)\n" +
+                "  --tls CERT KEY      wrap the TCP link in TLS with these PEM files\n" +
+                "Cardholder actions are typed on standard input, one a line; help lists them, quit ends.";
+            if (Array.IndexOf(args, "--help") >= 0)
+            {
+                Console.WriteLine(Usage);
+                return 0;
+            }
             TerminalStandIn terminal;
             try
             {
@@ -23,7 +35,7 @@ namespace Terminal
             catch (Exception ex)
             {
                 Console.Error.WriteLine(ex.Message);
-                Console.Error.WriteLine("Usage: Terminal [--port N | --connect HOST:PORT | --serial DEVICE | --usb VID:PID] [--tls CERT KEY]");
+                Console.Error.WriteLine(Usage);
                 return 2;
             }
             StopOnSignals(terminal);

@@ -225,9 +225,10 @@ namespace Terminal
                         Print("Link down");
                     }
                 }
-                catch (Exception ex) when (!stopping)
+                catch (Exception ex)
                 {
-                    Print("Link down: " + ex.Message);
+                    if (!stopping) // Stop's wake-up connection fails the TLS handshake: not a link going down
+                        Print("Link down: " + ex.Message);
                 }
                 finally
                 {

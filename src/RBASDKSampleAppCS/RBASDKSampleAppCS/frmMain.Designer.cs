@@ -1290,7 +1290,6 @@ namespace RBASDKSampleApp
             this.txtSignatureTest.Name = "txtSignatureTest";
             this.txtSignatureTest.ScrollBars = ScrollBars.Vertical;
             this.txtSignatureTest.Size = new Size(500, 60);
-            this.txtSignatureTest.Text = "10,10 40,30 80,12|20,50 60,50";
             // 
             // btnCreatImageFromLog
             // 
@@ -1346,7 +1345,6 @@ namespace RBASDKSampleApp
             this.txtPinAccountNumber.Location = new Point(170, 53);
             this.txtPinAccountNumber.Name = "txtPinAccountNumber";
             this.txtPinAccountNumber.Size = new Size(200, 20);
-            this.txtPinAccountNumber.Text = "4111111111111111";
             // 
             // label8
             // 
