@@ -435,13 +435,13 @@ namespace RBASDKSampleApp
                     if (!fileExists)  //Create the log file and write into it
                     {
                         var sw = File.CreateText(logfilename);
-                        sw.Write(strMsg);
+                        sw.WriteLine(strMsg);
                         sw.Close();
                     }
                     else //Append to the end of the log file
                     {
                         var sw = File.AppendText(logfilename);
-                        sw.Write(strMsg);
+                        sw.WriteLine(strMsg);
                         sw.Close();
                     }
                 }

@@ -20,6 +20,9 @@ namespace RBASDKSampleApp.Tests
         /// <summary>The terminal stand-in of the last Connect.</summary>
         public static TerminalStandIn Terminal;
 
+        /// <summary>The application log as the window showed it first (tests may clear it later).</summary>
+        public static string StartLog;
+
         public static frmMain Form
         {
             get
@@ -38,6 +41,7 @@ namespace RBASDKSampleApp.Tests
                     thread.IsBackground = true;
                     thread.Start();
                     Assert.True(shown.WaitOne(60000), "the window did not show");
+                    StartLog = Log;
                 }
                 return form;
             }
@@ -146,7 +150,8 @@ namespace RBASDKSampleApp.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                 {
-                    texts += f.Text + ":" + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + "\n";
+                    texts += f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f)
+                        + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + "\n"; // Mono draws a message box's text
                     f.Close();
                 }
             });

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using System.Linq;
 using System.Text;
@@ -410,10 +411,10 @@ namespace RBASDKSampleApp
             IngenicoSignature.Load(Encoding.ASCII.GetBytes(sigString), sigString.Length);
 
             // Here we draw the signature data into the file, you can specify the type of image you want (GIF, BMP, JPEG, TIFF, etc.).
-            IngenicoSignature.Draw(Application.StartupPath + "\\sig.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+            IngenicoSignature.Draw(Path.Combine(Application.StartupPath, "sig.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
 
             // Once we have the image file, we just open it into the pictureContainer
-            using (Bitmap bmpTemp = new Bitmap(Application.StartupPath + "\\sig.bmp"))
+            using (Bitmap bmpTemp = new Bitmap(Path.Combine(Application.StartupPath, "sig.bmp")))
             {
                 picture.Image = new Bitmap(bmpTemp);
             }

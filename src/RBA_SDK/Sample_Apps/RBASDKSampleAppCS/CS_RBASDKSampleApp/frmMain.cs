@@ -183,6 +183,7 @@ namespace RBASDKSampleApp
         {
             SETTINGS_COMMUNICATION settCommunication = new SETTINGS_COMMUNICATION();
 
+            RBA_API.batterylevelHandler -= new BatteryLevelHandler(batterylevelHandler);
             RBA_API.batterylevelHandler += new BatteryLevelHandler(batterylevelHandler);
             RBA_API.SetBatteryNotifyThreshold(30);
             RBA_API.SetAttribute(ATTRIBUTE_ID.ATTR_ID_AMOUNT_TIMEOUT, "15");
