@@ -235,7 +235,7 @@ namespace RBA_SDK
         /// <summary>
         /// Reads a PEM certificate (chain) and PEM private key and makes the certificate with its key the framework can use.
         /// </summary>
-        private static X509Certificate2 LoadCertificate(string certFile, string keyFile)
+        internal static X509Certificate2 LoadCertificate(string certFile, string keyFile)
         {
             X509CertificateEntry[] chain = ReadPem(certFile).OfType<Org.BouncyCastle.X509.X509Certificate>().Select(c => new X509CertificateEntry(c)).ToArray();
             AsymmetricKeyParameter key = ReadPem(keyFile).Concat(ReadPem(certFile))

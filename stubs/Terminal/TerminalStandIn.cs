@@ -12,8 +12,6 @@ using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
-using Org.BouncyCastle.OpenSsl;
-using Org.BouncyCastle.Pkcs;
 
 namespace Terminal
 {
@@ -127,7 +125,7 @@ namespace Terminal
         public void Start()
         {
             if (options.TlsCert != null)
-                certificate = LoadPem(options.TlsCert, options.TlsKey);
+                certificate = RBA_SDK.Link.LoadCertificate(options.TlsCert, options.TlsKey);
             if (options.Serial == null && options.ConnectHost == null)
             {
                 listener = new TcpListener(IPAddress.Loopback, options.Usb != null ? 0 : options.Port);
@@ -298,32 +296,6 @@ namespace Terminal
             link.In = stream;
             link.Out = stream;
             return link;
-        }
-
-        /// <summary>
-        /// Loads a PEM certificate and PEM private key into one certificate with its key.
-        /// </summary>
-        private static X509Certificate2 LoadPem(string certFile, string keyFile)
-        {
-            Org.BouncyCastle.X509.X509Certificate cert;
-            object key;
-            using (StreamReader r = File.OpenText(certFile))
-            {
-                cert = (Org.BouncyCastle.X509.X509Certificate)new PemReader(r).ReadObject();
-            }
-            using (StreamReader r = File.OpenText(keyFile))
-            {
-                key = new PemReader(r).ReadObject();
-            }
-            if (key is Org.BouncyCastle.Crypto.AsymmetricCipherKeyPair pair)
-                key = pair.Private;
-            Pkcs12Store store = new Pkcs12StoreBuilder().Build();
-            store.SetKeyEntry("terminal", new AsymmetricKeyEntry((Org.BouncyCastle.Crypto.AsymmetricKeyParameter)key), new[] { new X509CertificateEntry(cert) });
-            using (MemoryStream pfx = new MemoryStream())
-            {
-                store.Save(pfx, "terminal".ToCharArray(), new Org.BouncyCastle.Security.SecureRandom());
-                return new X509Certificate2(pfx.ToArray(), "terminal", X509KeyStorageFlags.Exportable);
-            }
         }
 
         /// <summary>
