@@ -166,25 +166,41 @@ namespace RBASDKSampleApp.Tests
             Terminal = null;
         }
 
+        /// <summary>Disconnects, then chooses the communication type and the Ethernet options on the Connection page.</summary>
+        public static void Choose(string commType, bool ssl = false, bool server = false)
+        {
+            Disconnect();
+            Ui(() =>
+            {
+                Get<TabControl>("tabControl").SelectedIndex = 0;
+                Get<ComboBox>("cmbCommType").Text = commType;
+                Get<CheckBox>("chkSSLEnabled").Checked = ssl;
+                Get<CheckBox>("chkServerMode").Checked = server;
+            });
+        }
+
+        /// <summary>Starts a terminal stand-in that App.Disconnect stops.</summary>
+        public static TerminalStandIn StartTerminal(TerminalOptions options)
+        {
+            Terminal = new TerminalStandIn(options) { Out = System.IO.TextWriter.Null };
+            Terminal.Start();
+            return Terminal;
+        }
+
+        public static void Address(string ip, int port)
+        {
+            Set("txtIPAddress", ip);
+            Set("txtPortNumber", port.ToString());
+        }
+
         /// <summary>
         /// Connects the window over Ethernet to a new terminal stand-in on a free loopback port, or keeps the connection it has.
         /// </summary>
         public static TerminalStandIn Connect()
         {
             if (Terminal != null && Terminal.Connected && Ui(() => Get<Button>("btnDisconnect").Enabled)) return Terminal;
-            Disconnect();
-            Terminal = new TerminalStandIn(new TerminalOptions { Port = 0 });
-            Terminal.Out = System.IO.TextWriter.Null;
-            Terminal.Start();
-            Ui(() =>
-            {
-                Get<TabControl>("tabControl").SelectedIndex = 0;
-                Get<ComboBox>("cmbCommType").Text = "Ethernet";
-                Get<CheckBox>("chkSSLEnabled").Checked = false;
-                Get<CheckBox>("chkServerMode").Checked = false;
-                Get<TextBox>("txtIPAddress").Text = "127.0.0.1";
-                Get<TextBox>("txtPortNumber").Text = Terminal.Port.ToString();
-            });
+            Choose("Ethernet");
+            Address("127.0.0.1", StartTerminal(new TerminalOptions { Port = 0 }).Port);
             Click("btnConnect");
             Assert.True(Until(() => Terminal.Connected), "the terminal saw no connection");
             Assert.True(Ui(() => Get<Button>("btnDisconnect").Enabled), "Connect failed: " + Log);

@@ -15,27 +15,6 @@ namespace RBASDKSampleApp.Tests
     /// </summary>
     public class ConnectionTests
     {
-        /// <summary>Disconnects, then chooses the communication type and the Ethernet options on the Connection page.</summary>
-        static void Choose(string commType, bool ssl = false, bool server = false)
-        {
-            App.Disconnect();
-            App.Ui(() =>
-            {
-                App.Get<TabControl>("tabControl").SelectedIndex = 0;
-                App.Get<ComboBox>("cmbCommType").Text = commType;
-                App.Get<CheckBox>("chkSSLEnabled").Checked = ssl;
-                App.Get<CheckBox>("chkServerMode").Checked = server;
-            });
-        }
-
-        /// <summary>Starts a terminal stand-in that App.Disconnect stops.</summary>
-        static TerminalStandIn Start(TerminalOptions options)
-        {
-            App.Terminal = new TerminalStandIn(options) { Out = TextWriter.Null };
-            App.Terminal.Start();
-            return App.Terminal;
-        }
-
         static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -43,12 +22,6 @@ namespace RBASDKSampleApp.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
-        }
-
-        static void Address(string ip, int port)
-        {
-            App.Set("txtIPAddress", ip);
-            App.Set("txtPortNumber", port.ToString());
         }
 
         /// <summary>Clicks Connect and checks the link carries a message (Online, 01.).</summary>
@@ -92,15 +65,15 @@ namespace RBASDKSampleApp.Tests
         [Fact]
         public void EthernetServerModeAcceptsTheTerminal()
         {
-            Choose("Ethernet", server: true);
+            App.Choose("Ethernet", server: true);
             IPAddress machine = Dns.GetHostEntry(Dns.GetHostName()).AddressList.First(a => a.AddressFamily == AddressFamily.InterNetwork);
             Assert.Equal(machine.ToString(), App.Ui(() => App.Get<TextBox>("txtIPAddress").Text));
             int port = FreePort();
-            Address("127.0.0.1", port);
-            Start(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port });
+            App.Address("127.0.0.1", port);
+            App.StartTerminal(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port });
             ConnectAndAsk(true);
             App.WaitLog("WAITING FOR CONNECTION TO 127.0.0.1:" + port);
-            Choose("Ethernet");
+            App.Choose("Ethernet");
         }
 
         [Fact]
@@ -118,21 +91,21 @@ namespace RBASDKSampleApp.Tests
             }
             try
             {
-                Choose("Ethernet", ssl: true);
+                App.Choose("Ethernet", ssl: true);
                 App.Set("txtSSLLocalCertificateFile", cert);
                 App.Set("txtSSLPrivateKeyFile", key);
-                Address("127.0.0.1", Start(new TerminalOptions { Port = 0, TlsCert = cert, TlsKey = key }).Port);
+                App.Address("127.0.0.1", App.StartTerminal(new TerminalOptions { Port = 0, TlsCert = cert, TlsKey = key }).Port);
                 ConnectAndAsk();
 
-                Choose("Ethernet", ssl: true, server: true);
+                App.Choose("Ethernet", ssl: true, server: true);
                 int port = FreePort();
-                Address("127.0.0.1", port);
-                Start(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port, TlsCert = cert, TlsKey = key });
+                App.Address("127.0.0.1", port);
+                App.StartTerminal(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port, TlsCert = cert, TlsKey = key });
                 ConnectAndAsk(true);
             }
             finally
             {
-                Choose("Ethernet");
+                App.Choose("Ethernet");
                 Directory.Delete(dir, true);
             }
         }
@@ -148,8 +121,8 @@ namespace RBASDKSampleApp.Tests
                 try
                 {
                     Assert.True(App.Until(() => File.Exists(a) && File.Exists(b)), "socat made no pty pair");
-                    Choose("Serial");
-                    Start(new TerminalOptions { Serial = a });
+                    App.Choose("Serial");
+                    App.StartTerminal(new TerminalOptions { Serial = a });
                     App.Set("cmbCommPort", b);
                     ConnectAndAsk();
                 }
@@ -158,7 +131,7 @@ namespace RBASDKSampleApp.Tests
                     App.Click("btnDisconnect");
                     socat.Kill();
                     socat.WaitForExit();
-                    Choose("Ethernet");
+                    App.Choose("Ethernet");
                     Directory.Delete(dir, true);
                 }
             }
@@ -169,30 +142,30 @@ namespace RBASDKSampleApp.Tests
         {
             foreach (string type in new[] { "iSC350", "auto-detect" })
             {
-                Choose("USB");
-                Start(new TerminalOptions { Usb = "0B00:0073" });
+                App.Choose("USB");
+                App.StartTerminal(new TerminalOptions { Usb = "0B00:0073" });
                 App.Set("cmbUSBDeviceType", type);
                 ConnectAndAsk();
             }
-            Choose("Ethernet");
+            App.Choose("Ethernet");
         }
 
         [Fact]
         public void ConnectWithNothingListeningSaysItFailed()
         {
-            Choose("Ethernet");
-            Address("127.0.0.1", FreePort());
+            App.Choose("Ethernet");
+            App.Address("127.0.0.1", FreePort());
             App.Clear();
             App.Click("btnConnect");
             Assert.Contains("[ERROR] Connect failed (interface 0)", App.Trace);
 
-            Choose("USB");
+            App.Choose("USB");
             App.Set("cmbUSBDeviceType", "iSC250");
             App.Click("btnConnect");
             Assert.Contains("[ERROR] Connect failed (interface 2): no USB terminal 0B00_0062", App.Trace);
             Assert.DoesNotContain("Connect call successful", App.Log);
             Assert.True(Enabled("btnConnect") && !Enabled("btnDisconnect"));
-            Choose("Ethernet");
+            App.Choose("Ethernet");
         }
     }
 }
