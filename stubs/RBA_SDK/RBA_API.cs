@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -26,6 +27,9 @@ namespace RBA_SDK
         public static BatteryLevelHandler batterylevelHandler;
 
         private const char FS = '\x1C';
+
+        /// <summary>The 62 field that carries the file's content, in Base64 (the P62_ request fields are 6201 to 6207).</summary>
+        internal const int FileContentField = 6208;
 
         /// <summary>Messages the terminal answers at once: ProcessMessage waits for the answer.</summary>
         private static readonly HashSet<int> answeredAtOnce = new HashSet<int> { 0, 1, 4, 7, 8, 10, 15, 28, 29, 34, 60, 61, 62, 65, 90, 3301, 3310 };
@@ -420,6 +424,10 @@ namespace RBA_SDK
         public static ERROR_ID ProcessMessage(MESSAGE_ID message)
         {
             int code = (int)message;
+            if (message == MESSAGE_ID.M62_REQ)
+            {
+                AddFileContent();
+            }
             StringBuilder body = new StringBuilder(Frame.CodeText(code)).Append('.');
             lock (sync)
             {
@@ -432,6 +440,30 @@ namespace RBA_SDK
                 requestTags.Remove(code);
             }
             return Exchange(code, body.ToString(), answeredAtOnce.Contains(code), "ProcessMessage " + Frame.CodeText(code) + ".");
+        }
+
+        /// <summary>
+        /// 62: the content of the file that P62_NAME names goes with the message (a file that cannot be read goes without it).
+        /// </summary>
+        private static void AddFileContent()
+        {
+            string path;
+            lock (sync)
+            {
+                path = requestParams.Where(p => p.Key == (int)PARAMETER_ID.P62_NAME).Select(p => p.Value).LastOrDefault();
+            }
+            try
+            {
+                string content = Convert.ToBase64String(File.ReadAllBytes(path));
+                lock (sync)
+                {
+                    requestParams.Add(new KeyValuePair<int, string>(FileContentField, content));
+                }
+            }
+            catch (Exception e)
+            {
+                Log(LOG_LEVEL.LOG_LEVEL_ERROR, "ProcessMessage 62.: cannot read \"" + path + "\": " + e.Message);
+            }
         }
 
         /// <summary>
@@ -725,10 +757,11 @@ namespace RBA_SDK
         }
 
         /// <summary>
-        /// The body with FS and GS shown as [FS] and [GS].
+        /// The body with FS and GS shown as [FS] and [GS] (and a 62 file's content by its length).
         /// </summary>
         public static string Printable(string body)
         {
+            body = Regex.Replace(body, "(?<=\x1C" + RBA_API.FileContentField + "=)[^\x1C]*", m => "[" + m.Length + " Base64 characters]");
             return body.Replace("\x1C", "[FS]").Replace("\x1D", "[GS]");
         }
     }

@@ -174,6 +174,10 @@ namespace Terminal
                         (PARAMETER_ID.ePA_RES_DIGITIZER_VERSION, "1.00"), (PARAMETER_ID.ePA_RES_SECURITY_MODULE_VERSION, "1.00"), (PARAMETER_ID.ePA_RES_OS_VERSION, OsVersion),
                         (PARAMETER_ID.ePA_RES_APPLICATION_VERSION, AppVersion), (PARAMETER_ID.ePA_RES_EFTL_VERSION, "1.0"), (PARAMETER_ID.ePA_RES_EFTP_VERSION, "1.0"),
                         (PARAMETER_ID.ePA_RES_MFG_SERIAL_NUMBER, MfgSerial), (PARAMETER_ID.ePA_RES_EMV_DC_KERNEL_TYPE, "1"), (PARAMETER_ID.ePA_RES_EMV_ENGINE_KERNEL_TYPE, "1"),
+                        (PARAMETER_ID.ePA_RES_CLESS_DISCOVER_KERNEL_TYPE, "1"), (PARAMETER_ID.ePA_RES_CLESS_EXPRESSPAY_V3_KERNEL_TYPE, "1"),
+                        (PARAMETER_ID.ePA_RES_CLESS_EXPRESSPAY_V2_KERNEL_TYPE, "1"), (PARAMETER_ID.ePA_RES_CLESS_PAYPASS_V3_KERNEL_TYPE, "1"),
+                        (PARAMETER_ID.ePA_RES_CLESS_PAYPASS_V3_APP_TYPE, "0"), (PARAMETER_ID.ePA_RES_CLESS_VISA_PAYWAVE_KERNEL_TYPE, "1"),
+                        (PARAMETER_ID.ePA_RES_CLESS_INTERAC_KERNEL_TYPE, "1"),
                         (PARAMETER_ID.ePA_RES_MOB_DEV_BATTERY_LEVEL, batteryLevel), (PARAMETER_ID.ePA_RES_MOB_DEV_BATTERY_CHRG_STAT, batteryCharging));
                     break;
                 case MESSAGE_ID.P08_HEALTH_STAT:
@@ -387,13 +391,13 @@ namespace Terminal
         }
 
         /// <summary>
-        /// 62: stores the file the program names (its local path), under its download name, as file or package.
+        /// 62: stores the content that came with the message (Base64) under its download name, as file or package.
         /// </summary>
         private void WriteFile(Frame f)
         {
-            string path = f[PARAMETER_ID.P62_NAME];
-            string name = Or(f[PARAMETER_ID.P62_DOWNLOAD_NAME], Path.GetFileName(path));
-            byte[] data = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            string name = Or(f[PARAMETER_ID.P62_DOWNLOAD_NAME], Path.GetFileName(f[PARAMETER_ID.P62_NAME]));
+            string content = f.Params.Where(p => p.Id == RBA_API.FileContentField).Select(p => p.Value).FirstOrDefault();
+            byte[] data = content != null ? Convert.FromBase64String(content) : null;
             if (data != null)
             {
                 files[name] = new StoredFile { Name = name, Data = data, IsPackage = f[PARAMETER_ID.P62_APP_FILE] == "0" };
@@ -403,7 +407,8 @@ namespace Terminal
         }
 
         /// <summary>
-        /// 65: returns a stored file block by block (1000 bytes a block), base64 when the format flag is 1.
+        /// 65: returns a stored file block by block (1000 bytes a block), base64 when the format flag is 1; in plain format a file
+        /// that holds STX, ETX, FS or GS (which no frame may carry) gets result 3, a format change error.
         /// </summary>
         private void ReadFile(Frame f)
         {
@@ -414,11 +419,16 @@ namespace Terminal
                 Reply(MESSAGE_ID.M65_REQ, (PARAMETER_ID.P65_RESULT, "1"));
                 return;
             }
+            bool base64 = f[PARAMETER_ID.P65_RETREIVAL_FORMAT] == "1";
+            if (!base64 && file.Data.Any(b => b == 0x02 || b == 0x03 || b == 0x1C || b == 0x1D))
+            {
+                Reply(MESSAGE_ID.M65_REQ, (PARAMETER_ID.P65_RESULT, "3"));
+                return;
+            }
             int total = Math.Max(1, (file.Data.Length + BlockSize - 1) / BlockSize);
             int block = f[PARAMETER_ID.P65_FIRST_BLOCK] == "1" || !fileBlocks.ContainsKey(name) ? 1 : Math.Min(total, fileBlocks[name] + 1);
             fileBlocks[name] = block;
             byte[] part = file.Data.Skip((block - 1) * BlockSize).Take(BlockSize).ToArray();
-            bool base64 = f[PARAMETER_ID.P65_RETREIVAL_FORMAT] == "1";
             Reply(MESSAGE_ID.M65_REQ, (PARAMETER_ID.P65_RESULT, "0"), (PARAMETER_ID.P65_RES_TOTAL_BLOCKS, total.ToString()),
                 (PARAMETER_ID.P65_RES_CRC, Crc16(file.Data).ToString("X4")), (PARAMETER_ID.P65_RES_DATA_TYPE, base64 ? "1" : "0"),
                 (PARAMETER_ID.P65_RES_CURRENT_BLOCKS, block.ToString()), (PARAMETER_ID.P65_RES_DATA, base64 ? Convert.ToBase64String(part) : Latin1.GetString(part)));

@@ -471,6 +471,7 @@ namespace RBASDKSampleApp.Tests
         [Fact]
         public void BatteryBelowTheThresholdIsReportedOnceAfterAReconnect()
         {
+            App.Connect();
             App.Disconnect();
             Start();
             Act("battery 50");

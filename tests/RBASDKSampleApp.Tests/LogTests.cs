@@ -37,7 +37,7 @@ namespace RBASDKSampleApp.Tests
             Assert.Contains("[INFO] Sent: 01.", trace);
             Assert.Contains("[TRACE] ACK received", trace);
             Assert.Contains("[INFO] Received: 01.", trace);
-            string file = File.ReadAllText(RbaLog);
+            string[] file = File.ReadAllLines(RbaLog);
             foreach (string line in trace.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
             {
                 Assert.Contains(line, file);

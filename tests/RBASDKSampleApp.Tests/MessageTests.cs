@@ -81,7 +81,8 @@ namespace RBASDKSampleApp.Tests
             App.Panel("Unit Data / Health Stat Request [07. / 08.]");
             App.Click("btnUnitDataReq");
             App.WaitLog("ProcessMessage 07. SUCCESS", "P07_RES_MANUFACTURE: INGENICO", "P07_RES_DEVICE: iMP350", "P07_RES_UNIT_SERIAL_NUMBER: 80012345",
-                "P07_RES_OS_VERSION: AXIS 10.2", "P07_RES_MANUFACTURING_SERIAL_NUMBER: 1234567890123", "P07_RES_MOB_DEV_BATTERY_CHRG_STAT: ");
+                "P07_RES_OS_VERSION: AXIS 10.2", "P07_RES_MANUFACTURING_SERIAL_NUMBER: 1234567890123",
+                "P07_RES_CLESS_PAYPASS_V3_APP_TYPE: 0", "P07_RES_CLESS_INTERAC_KERNEL_TYPE: 1", "P07_RES_MOB_DEV_BATTERY_CHRG_STAT: ");
             Assert.Matches(@"^\d+$", Logged("P07_RES_MOB_DEV_BATTERY_LEVEL: "));
         }
 
@@ -281,7 +282,7 @@ namespace RBASDKSampleApp.Tests
             Browse(file);
             Assert.True(App.Ui(() => App.Get<RadioButton>("rdbDownloadFile").Checked));
             App.Clear();
-            App.Click("btnFileWriteRequest");
+            Assert.Contains("=AQID", Send("btnFileWriteRequest", "62"));
             App.WaitLog("P62_RES_STATUS 0", "P62_RES_FILE_LENGTH 3");
             Assert.False(App.Terminal.Files["LOGO62.PNG"].IsPackage);
             Assert.Equal(new byte[] { 1, 2, 3 }, App.Terminal.Files["LOGO62.PNG"].Data);
@@ -293,18 +294,26 @@ namespace RBASDKSampleApp.Tests
         }
 
         [Fact]
-        public void RetrieveFileContentsInBothDataFormatsAndAMissingFile()
+        public void RetrieveFileContentsInBothDataFormatsAMissingFileAndABinaryFileInPlainFormat()
         {
             App.Connect();
             string data = new string(Enumerable.Range(0, 1500).Select(i => (char)('a' + i % 26)).ToArray());
             string source = Path.Combine(Path.GetTempPath(), "NOTES65.TXT"), target = Path.Combine(StartupPath, "NOTES65.TXT");
+            string binary = Path.Combine(Path.GetTempPath(), "BIN65.OGZ");
             File.WriteAllText(source, data);
+            File.WriteAllBytes(binary, new byte[] { 0x02, 0x41, 0x03, 0x1C, 0x1D });
             try
             {
                 App.Panel("File Write Request [62.]");
                 App.Set("txtFileName", source);
                 App.Check("rdbDownloadFile", true);
                 App.Click("btnFileWriteRequest");
+                App.WaitLog("P62_RES_STATUS 0");
+                File.Delete(source);
+                App.Set("txtFileName", binary);
+                App.Check("rdbDownloadPackage", true);
+                App.Click("btnFileWriteRequest");
+                App.WaitLog("P62_RES_FILE_LENGTH 5");
                 App.Clear();
                 App.Panel("Retrieve File Contents [65.]");
                 App.Set("txtFilename_65", "NOTES65.TXT");
@@ -319,11 +328,21 @@ namespace RBASDKSampleApp.Tests
                 App.Set("txtFilename_65", "NOSUCH65.TXT");
                 App.Click("btnRetrieveFileContents_65");
                 App.WaitLog("P65_RES_RESULT: 1", "File not found: NOSUCH65.TXT");
+                App.Set("txtFilename_65", "BIN65.OGZ");
+                App.Check("rbDataFormat0", true);
+                App.Clear();
+                App.Click("btnRetrieveFileContents_65");
+                App.WaitLog("ProcessMessage 65. SUCCESS", "P65_RES_RESULT: 3", "Format change error");
+                App.Check("rbDataFormat1", true);
+                App.Click("btnRetrieveFileContents_65");
+                App.WaitLog("File successfully created: " + Path.Combine(StartupPath, "BIN65.OGZ"));
+                Assert.Equal("AkEDHB0=", File.ReadAllText(Path.Combine(StartupPath, "BIN65.OGZ")));
             }
             finally
             {
                 App.Check("rbDataFormat0", true);
-                File.Delete(source);
+                File.Delete(binary);
+                File.Delete(Path.Combine(StartupPath, "BIN65.OGZ"));
                 File.Delete(target);
             }
         }

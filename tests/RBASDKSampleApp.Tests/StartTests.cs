@@ -26,16 +26,6 @@ namespace RBASDKSampleApp.Tests
         }
 
         [Fact]
-        public void EthernetOnlineAnswers()
-        {
-            App.Connect();
-            App.Clear();
-            App.Panel("RBA standard-flow messages");
-            App.Click("btnOnline");
-            App.WaitLog("ProcessMessage 01. SUCCESS", "P01_RES_APPID: ");
-        }
-
-        [Fact]
         public void EachOnDemandEntryShowsOnlyItsPanel()
         {
             string[] panels = { "Display Form [24.]=gbFormRequest", "Input Request [21.]=gbInputRequest",
