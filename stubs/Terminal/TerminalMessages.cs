@@ -420,7 +420,7 @@ namespace Terminal
                 return;
             }
             bool base64 = f[PARAMETER_ID.P65_RETREIVAL_FORMAT] == "1";
-            if (!base64 && file.Data.Any(b => b == 0x02 || b == 0x03 || b == 0x1C || b == 0x1D))
+            if (!base64 && file.Data.Any(b => b == STX || b == ETX || b == FS || b == GS))
             {
                 Reply(MESSAGE_ID.M65_REQ, (PARAMETER_ID.P65_RESULT, "3"));
                 return;
