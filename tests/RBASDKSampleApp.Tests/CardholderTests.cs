@@ -179,6 +179,8 @@ namespace RBASDKSampleApp.Tests
                 App.WaitLog("P19_REQ_ACCOUNT_DATA_ORIGIN: M", "P19_REQ_ACCOUNT_NUMBER: ************1881", "Service Code: 201",
                     "EMV Card detected, 19.- response sent to RBA");
                 Assert.True(App.Until(() => App.Terminal.Screen.Contains("Card type: -")), "no 19. answer");
+                Act("bin h");
+                App.WaitLog("P19_REQ_ACCOUNT_DATA_ORIGIN: h", "19.9 response sent to RBA");
 
                 App.Set("cmbCardType_19", "3");
                 Act("swipe " + Track2);

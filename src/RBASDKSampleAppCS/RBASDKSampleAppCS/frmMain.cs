@@ -251,7 +251,7 @@ namespace RBASDKSampleApp
             pinpadLogger("Service Code: " + serviceCode);
 
             //Verify if card is EMV
-            if (!string.IsNullOrEmpty(serviceCode) && (serviceCode[0] == '2' || serviceCode[0] == '6') && (!string.IsNullOrEmpty(accountDataStatus)) && (accountDataStatus != "h" || accountDataStatus != "d" || accountDataStatus != "b"))
+            if (!string.IsNullOrEmpty(serviceCode) && (serviceCode[0] == '2' || serviceCode[0] == '6') && (!string.IsNullOrEmpty(accountDataStatus)) && (accountDataStatus != "h" && accountDataStatus != "d" && accountDataStatus != "b"))
             {
                 returnValue = RBA_API.SetParam(PARAMETER_ID.P115_CARD_TYPE, "-");
                 returnValue = RBA_API.SetParam(PARAMETER_ID.P116_EMV_COUNTER, counter);
