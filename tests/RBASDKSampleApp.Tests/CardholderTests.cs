@@ -241,6 +241,8 @@ namespace RBASDKSampleApp.Tests
             string stroke = string.Join(" ", Enumerable.Range(0, 40).Select(i => (10 + i * 5) + "," + (20 + i % 7)));
             Assert.Equal("signed, 2 block(s)", Act("sign " + stroke + "|20,50 60,50"));
             App.WaitLog("P20_RES_STATUS: 0", "Value of 000712(Total Signature Blocks): 2", "P29_RES_VARIABLE_DATA for 000701:");
+            Assert.Contains("29.2901=000700", App.Terminal.ReceivedFrames);
+            Assert.Contains("29.2901=000701", App.Terminal.ReceivedFrames);
             Assert.True(App.Until(() => App.Ui(() => App.Get<PictureBox>("picture").Image != null)), "no picture");
             App.Ui(() =>
             {

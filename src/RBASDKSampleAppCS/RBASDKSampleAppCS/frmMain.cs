@@ -375,7 +375,7 @@ namespace RBASDKSampleApp
                 pinpadLogger("Value of " + RBA_API.GetParam(PARAMETER_ID.P189_OPT_VARIABLE_TYPE) + "(Total Signature Blocks): " + iTotal);
                 for (int i = 0; i < iTotal; i++)
                 {
-                    RBA_API.SetParam(PARAMETER_ID.P187_OPT_VARIABLE_NAME, "70" + Convert.ToString(i));
+                    RBA_API.SetParam(PARAMETER_ID.P187_OPT_VARIABLE_NAME, "00070" + Convert.ToString(i));
 
                     ERROR_ID returnValue = RBA_API.ProcessMessage(MESSAGE_ID.P29_GET_TRANSACTION_ACCOUNT_DATA);
                     letters = RBA_API.GetParam(PARAMETER_ID.P190_OPT_VARIABLE_VAL);
