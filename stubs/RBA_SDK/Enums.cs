@@ -288,13 +288,11 @@ namespace RBA_SDK
         P131_SIGNATURE_STATUS = 2011,
         P132_SIGNATURE_KEY = 2012,
 
-        // 21. numeric input (the program puts the minimum length in P135 and the prompt in P137)
+        // 21. numeric input
         P134_INPUT_TYPE = 2101,
-        /// <summary>Minimum input length (set from txtMinInput).</summary>
         P135_INPUT_PROMPT_ID = 2102,
         P136_INPUT_MAX_SIZE = 2103,
-        /// <summary>Prompt id (set from txtPromptID).</summary>
-        P137_INPUT_DISPLAY_NUMBER = 2104,
+        P137_INPUT_MIN_SIZE = 2104,
         P138_INPUT_FORMAT = 2105,
         P139_INPUT_FORM_NAME = 2106,
         P21_RES_EXIT_TYPE = 2111,

@@ -131,7 +131,7 @@ namespace Terminal
                     f = pending?.Code == (digits ? 21 : 27) ? pending : null;
                     if (f == null)
                         return "no " + (digits ? "numeric" : "alpha") + " input request pending";
-                    string min = f[digits ? PARAMETER_ID.P135_INPUT_PROMPT_ID : PARAMETER_ID.P175_INPUT_MIN_SIZE];
+                    string min = f[digits ? PARAMETER_ID.P137_INPUT_MIN_SIZE : PARAMETER_ID.P175_INPUT_MIN_SIZE];
                     string max = f[digits ? PARAMETER_ID.P136_INPUT_MAX_SIZE : PARAMETER_ID.P176_INPUT_MAX_SIZE];
                     if ((digits && !Regex.IsMatch(rest, @"^\d+$")) || (int.TryParse(min, out int lo) && rest.Length < lo) || (int.TryParse(max, out int hi) && hi > 0 && rest.Length > hi))
                         return "not accepted: " + min + " to " + max + (digits ? " digits" : " characters");

@@ -228,7 +228,7 @@ namespace Terminal
                     break;
                 case MESSAGE_ID.P21_INPUT_REQUEST:
                     pending = f;
-                    Show("Prompt " + f[PARAMETER_ID.P137_INPUT_DISPLAY_NUMBER] + ": enter " + f[PARAMETER_ID.P135_INPUT_PROMPT_ID] + "-" + f[PARAMETER_ID.P136_INPUT_MAX_SIZE] + " digits",
+                    Show("Prompt " + f[PARAMETER_ID.P135_INPUT_PROMPT_ID] + ": enter " + f[PARAMETER_ID.P137_INPUT_MIN_SIZE] + "-" + f[PARAMETER_ID.P136_INPUT_MAX_SIZE] + " digits",
                         "Form: " + Or(f[PARAMETER_ID.P139_INPUT_FORM_NAME], "INPUT.K3Z"));
                     break;
                 case MESSAGE_ID.P23_CARD_READ_REQUEST:

@@ -448,12 +448,12 @@ namespace RBASDKSampleApp.Tests
             App.Set("txtMaxInput", "6");
             App.Set("txtMinInput", "4");
             App.Set("txtInputForm", "ZIP.K3Z");
-            Assert.Equal("21.2105=2[FS]2104=5[FS]2103=6[FS]2102=4[FS]2101=0[FS]2106=ZIP.K3Z", Send("btnInputRequest", "21"));
+            Assert.Equal("21.2105=2[FS]2102=5[FS]2103=6[FS]2104=4[FS]2101=0[FS]2106=ZIP.K3Z", Send("btnInputRequest", "21"));
             Assert.Equal("Prompt 5: enter 4-6 digits | Form: ZIP.K3Z", Screen);
             Assert.Equal("21", App.Terminal.Pending);
             App.WaitLog("ProcessMessage 21. SUCCESS");
             App.Set("txtInputForm", "");
-            Assert.Equal("21.2105=2[FS]2104=5[FS]2103=6[FS]2102=4[FS]2101=0", Send("btnInputRequest", "21"));
+            Assert.Equal("21.2105=2[FS]2102=5[FS]2103=6[FS]2104=4[FS]2101=0", Send("btnInputRequest", "21"));
         }
 
         [Fact]

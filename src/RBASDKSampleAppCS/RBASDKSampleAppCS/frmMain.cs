@@ -475,9 +475,9 @@ namespace RBASDKSampleApp
         private void inputRequest(string formatID, string promptID, string maxInput, string minInput, string formName)
         {
             ERROR_ID PAR2 = RBA_API.SetParam(PARAMETER_ID.P138_INPUT_FORMAT, formatID);
-            ERROR_ID PAR1 = RBA_API.SetParam(PARAMETER_ID.P137_INPUT_DISPLAY_NUMBER, promptID);
+            ERROR_ID PAR1 = RBA_API.SetParam(PARAMETER_ID.P135_INPUT_PROMPT_ID, promptID);
             ERROR_ID PAR4 = RBA_API.SetParam(PARAMETER_ID.P136_INPUT_MAX_SIZE, maxInput);
-            ERROR_ID PAR5 = RBA_API.SetParam(PARAMETER_ID.P135_INPUT_PROMPT_ID, minInput);
+            ERROR_ID PAR5 = RBA_API.SetParam(PARAMETER_ID.P137_INPUT_MIN_SIZE, minInput);
             ERROR_ID PAR6 = RBA_API.SetParam(PARAMETER_ID.P134_INPUT_TYPE, "0");
              
 
