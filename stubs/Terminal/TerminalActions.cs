@@ -28,7 +28,7 @@ namespace Terminal
             "barcode DATA [LABEL] | ebarcode DATA [LABEL]   95. barcode (plain | encrypted)\n" +
             "emvstatus FLAG... | N=FLAG 33.01 status event: flags 1..33 in order, or flag N set ('-' = nothing to report)\n" +
             "tags 33.02|33.03|33.05|33.07 [FLAG] T9F02=000000001000 ...   EMV tag message\n" +
-            "candidates AID...          33.11 candidate list\n" +
+            "candidates AID|T50=HEX...  33.11 candidate list (AIDs as tag 4F; T<tag>=<hex> for another tag, e.g. a label)\n" +
             "battery N [charging]       07. battery report\n" +
             "disconnect | quit";
 
@@ -191,11 +191,13 @@ namespace Terminal
                     return SendTags(args);
                 case "candidates":
                     if (args.Length == 0)
-                        return "candidates AID...";
+                        return "candidates AID|T<tag>=<hex>...";
+                    string[] aids = args.Where(a => !a.Contains("=")).ToArray();
                     Reply(MESSAGE_ID.UM_ASYNC_P111_EMV_CANDIDATELIST_REQ_FROMPP, new[] { (PARAMETER_ID.P111_RES_TAGERROR_FLAG, "0") },
-                        args.Select(a => new KeyValuePair<int, byte[]>(0x4F, FromHex(a))).ToList());
-                    Show(new[] { "Select application" }.Concat(args).ToArray());
-                    return args.Length + " candidate(s) sent";
+                        args.Select(a => a.Contains("=") ? new KeyValuePair<int, byte[]>(Convert.ToInt32(a.Substring(1, a.IndexOf('=') - 1), 16), FromHex(a.Substring(a.IndexOf('=') + 1)))
+                            : new KeyValuePair<int, byte[]>(0x4F, FromHex(a))).ToList());
+                    Show(new[] { "Select application" }.Concat(aids).ToArray());
+                    return aids.Length + " candidate(s) sent";
                 case "battery":
                     if (args.Length == 0 || !int.TryParse(args[0], out int level) || level < 0 || level > 100)
                         return "battery 0..100 [charging]";

@@ -456,19 +456,24 @@ namespace RBASDKSampleApp.Tests
         [Fact]
         public void CandidateListFillsTheListForTheApplicationSelection()
         {
+            ListBox list = App.Ui(() => App.Get<ListBox>("lstboxCandidateList"));
             try
             {
                 App.Check("chkParseEMVTags", false);
                 Start();
-                Act("candidates A0000000031010 A0000000041010");
-                Settle();
-                Assert.Equal(new[] { "A0000000031010", "A0000000041010" },
-                    App.Ui(() => App.Get<ListBox>("lstboxCandidateList").Items.Cast<object>().Select(o => o.ToString()).ToArray()));
-                Assert.Equal(0, App.Ui(() => App.Get<ListBox>("lstboxCandidateList").SelectedIndex));
+                // the second list's first tag is an application label, not an AID
+                foreach (string candidates in new[] { "A0000000031010 A0000000041010", "T50=56495341 A0000000041010" })
+                {
+                    Act("candidates " + candidates);
+                    Settle();
+                    Assert.Equal(candidates.Split(' ').Where(c => !c.Contains("=")),
+                        App.Ui(() => list.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+                    Assert.Equal(0, App.Ui(() => list.SelectedIndex));
+                }
             }
             finally
             {
-                App.Ui(() => App.Get<ListBox>("lstboxCandidateList").Items.Clear());
+                App.Ui(() => list.Items.Clear());
             }
         }
 

@@ -606,7 +606,7 @@ namespace RBASDKSampleApp
                             }
 
                             //SELECTING DEFAULT OPTION
-                            lstboxCandidateList.SelectedIndex = 0;
+                            Invoke((MethodInvoker)(() => { if (lstboxCandidateList.Items.Count > 0) lstboxCandidateList.SelectedIndex = 0; }));
                         }
                         pinpadLogger("****************************************************************");
                         pinpadLogger("");
