@@ -73,6 +73,14 @@ namespace RBASDKSampleApp.Tests
             App.StartTerminal(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port });
             ConnectAndAsk(true);
             App.WaitLog("WAITING FOR CONNECTION TO 127.0.0.1:" + port);
+
+            // the terminal goes away: Connect listens on the same port again
+            App.Terminal.Execute("disconnect");
+            Assert.Contains("Device disconnected. Please reconnect", App.CloseDialogs());
+            App.Choose("Ethernet", server: true);
+            App.Address("127.0.0.1", port);
+            App.StartTerminal(new TerminalOptions { ConnectHost = "127.0.0.1", ConnectPort = port });
+            ConnectAndAsk(true);
             App.Choose("Ethernet");
         }
 

@@ -276,6 +276,11 @@ namespace RBASDKSampleApp
                             m_client.Close();
                             m_client = null;
                         }
+                        if (m_server != null)
+                        {
+                            m_server.Stop();
+                            m_server = null;
+                        }
 
                         string listenAddress = txtIPAddress.Text;
                         int listenPort = Convert.ToInt32(txtPortNumber.Text);
@@ -333,6 +338,11 @@ namespace RBASDKSampleApp
                         {
                             m_client.Close();
                             m_client = null;
+                        }
+                        if (m_server != null)
+                        {
+                            m_server.Stop();
+                            m_server = null;
                         }
 
                         string listenAddress = txtIPAddress.Text;
