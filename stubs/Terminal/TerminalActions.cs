@@ -194,8 +194,7 @@ namespace Terminal
                         return "candidates AID|T<tag>=<hex>...";
                     string[] aids = args.Where(a => !a.Contains("=")).ToArray();
                     Reply(MESSAGE_ID.UM_ASYNC_P111_EMV_CANDIDATELIST_REQ_FROMPP, new[] { (PARAMETER_ID.P111_RES_TAGERROR_FLAG, "0") },
-                        args.Select(a => a.Contains("=") ? new KeyValuePair<int, byte[]>(Convert.ToInt32(a.Substring(1, a.IndexOf('=') - 1), 16), FromHex(a.Substring(a.IndexOf('=') + 1)))
-                            : new KeyValuePair<int, byte[]>(0x4F, FromHex(a))).ToList());
+                        args.Select(a => TagField(a) ?? new KeyValuePair<int, byte[]>(0x4F, FromHex(a))).ToList());
                     Show(new[] { "Select application" }.Concat(aids).ToArray());
                     return aids.Length + " candidate(s) sent";
                 case "battery":
@@ -467,21 +466,29 @@ namespace Terminal
             List<KeyValuePair<int, byte[]>> fields = new List<KeyValuePair<int, byte[]>>();
             foreach (string a in args.Skip(1))
             {
-                Match m = Regex.Match(a, @"^T?([0-9A-Fa-f]{1,8})=((?:[0-9A-Fa-f]{2})*)$");
-                if (!m.Success && a.Contains("="))
+                KeyValuePair<int, byte[]>? field = TagField(a);
+                if (field == null && a.Contains("="))
                     return "tag fields are T<tag>=<hex data>: " + a;
-                if (!m.Success)
+                if (field == null)
                 {
                     flag = a;
                     continue;
                 }
-                int tag = Convert.ToInt32(m.Groups[1].Value, 16);
-                fields.Add(new KeyValuePair<int, byte[]>(tag, FromHex(m.Groups[2].Value)));
-                tags[tag] = FromHex(m.Groups[2].Value);
+                fields.Add(field.Value);
+                tags[field.Value.Key] = field.Value.Value;
             }
             (MESSAGE_ID id, PARAMETER_ID flagField) = kinds[args[0]];
             Reply(id, new[] { (flagField, flag) }, fields);
             return args[0] + " sent with " + fields.Count + " tag(s)";
+        }
+
+        /// <summary>
+        /// A tag field typed as T&lt;tag&gt;=&lt;hex data&gt;, or null when the text is not one.
+        /// </summary>
+        private static KeyValuePair<int, byte[]>? TagField(string text)
+        {
+            Match m = Regex.Match(text, @"^T?([0-9A-Fa-f]{1,8})=((?:[0-9A-Fa-f]{2})*)$");
+            return m.Success ? new KeyValuePair<int, byte[]>(Convert.ToInt32(m.Groups[1].Value, 16), FromHex(m.Groups[2].Value)) : (KeyValuePair<int, byte[]>?)null;
         }
     }
 }
