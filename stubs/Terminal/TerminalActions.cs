@@ -60,7 +60,7 @@ namespace Terminal
             }
             else
             {
-                lock (state)
+                lock (stateLock)
                 {
                     try
                     {
@@ -488,7 +488,7 @@ namespace Terminal
         private static KeyValuePair<int, byte[]>? TagField(string text)
         {
             Match m = Regex.Match(text, @"^T?([0-9A-Fa-f]{1,8})=((?:[0-9A-Fa-f]{2})*)$");
-            return m.Success ? new KeyValuePair<int, byte[]>(Convert.ToInt32(m.Groups[1].Value, 16), FromHex(m.Groups[2].Value)) : (KeyValuePair<int, byte[]>?)null;
+            return m.Success ? new KeyValuePair<int, byte[]>(Convert.ToInt32(m.Groups[1].Value, 16), FromHex(m.Groups[2].Value)) : null;
         }
     }
 }

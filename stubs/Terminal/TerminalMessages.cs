@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using RBA_SDK;
 
@@ -37,25 +36,25 @@ namespace Terminal
         private int pinLength, swipes, signatures, reboots, binCounter, posCounter, ksnCounter;
 
         /// <summary>Its variables (28/29), by 6-digit id.</summary>
-        public IDictionary<string, string> Variables { get { lock (state) return variables.ToDictionary(v => v.Key.ToString("D6"), v => v.Value); } }
+        public IDictionary<string, string> Variables { get { lock (stateLock) return variables.ToDictionary(v => v.Key.ToString("D6"), v => v.Value); } }
 
         /// <summary>Its configuration (60/61), by "group,index" (numbers without leading zeros).</summary>
-        public IDictionary<string, string> Configuration { get { lock (state) return configuration.ToDictionary(c => c.Key.Group + "," + c.Key.Index, c => c.Value); } }
+        public IDictionary<string, string> Configuration { get { lock (stateLock) return configuration.ToDictionary(c => c.Key.Group + "," + c.Key.Index, c => c.Value); } }
 
         /// <summary>The files stored with 62, by name.</summary>
-        public IDictionary<string, StoredFile> Files { get { lock (state) return new Dictionary<string, StoredFile>(files, StringComparer.OrdinalIgnoreCase); } }
+        public IDictionary<string, StoredFile> Files { get { lock (stateLock) return new Dictionary<string, StoredFile>(files, StringComparer.OrdinalIgnoreCase); } }
 
         /// <summary>What its screen shows, one line each.</summary>
-        public IList<string> Screen { get { lock (state) return screen.ToList(); } }
+        public IList<string> Screen { get { lock (stateLock) return screen.ToList(); } }
 
         /// <summary>The EMV tags it holds, tag in hex to data in hex.</summary>
-        public IDictionary<string, string> Tags { get { lock (state) return tags.ToDictionary(t => t.Key.ToString("X"), t => ToHex(t.Value)); } }
+        public IDictionary<string, string> Tags { get { lock (stateLock) return tags.ToDictionary(t => t.Key.ToString("X"), t => ToHex(t.Value)); } }
 
         /// <summary>The messages it kept without acting on them (raw messages and unknown codes), FS shown as [FS].</summary>
-        public IList<string> RawMessages { get { lock (state) return rawMessages.ToList(); } }
+        public IList<string> RawMessages { get { lock (stateLock) return rawMessages.ToList(); } }
 
         /// <summary>The code of the request waiting for a cardholder action (e.g. "23", "31"), or null.</summary>
-        public string Pending { get { lock (state) return pending == null ? null : Code(pending.Code).TrimEnd('.'); } }
+        public string Pending { get { lock (stateLock) return pending == null ? null : Code(pending.Code).TrimEnd('.'); } }
 
         /// <summary>
         /// One frame: its message code (the MESSAGE_ID value, 3304 for 33.04) and its fields.

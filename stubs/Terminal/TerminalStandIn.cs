@@ -87,7 +87,7 @@ namespace Terminal
         private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
         private readonly TerminalOptions options;
-        private readonly object state = new object();
+        private readonly object stateLock = new object();
         private readonly object writeLock = new object();
         private readonly BlockingCollection<string> outbox = new BlockingCollection<string>();
         private readonly BlockingCollection<byte> acks = new BlockingCollection<byte>();
@@ -325,7 +325,7 @@ namespace Terminal
                         Print("<< " + Visible(text));
                         try
                         {
-                            lock (state)
+                            lock (stateLock)
                             {
                                 Handle(Parse(text));
                             }
