@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
-using System.Net.Security;
 using System.IO;
 using System.IO.Ports;
-using RBA_SDK;
 using System.Diagnostics;
 
 namespace RBASDKSampleApp

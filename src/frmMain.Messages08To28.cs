@@ -1,12 +1,10 @@
 using System;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
 using System.Text;
 using RBA_SDK;
 using System.Drawing;
-using System.Media;
 
 namespace RBASDKSampleApp
 {

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 //Use of the SDK requires adding a reference to the SDK assembly and using the namespace RBA_SDK
 

@@ -2,11 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using RBA_SDK;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Text;
-using System.Drawing;
 using System.Linq;
 
 namespace RBASDKSampleApp

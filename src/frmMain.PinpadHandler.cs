@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using RBA_SDK;
-using System.Runtime.CompilerServices;
 
 namespace RBASDKSampleApp
 {

@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using System.Security.Cryptography.X509Certificates;
 
 using RBASDKSampleApp.Properties;
 
