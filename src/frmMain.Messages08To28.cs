@@ -51,7 +51,7 @@ namespace RBASDKSampleApp
         #region soft_reset_gui_10_6_17
 
         /// <summary>
-        /// This function will send best's GUI message 10.- and handle the response. 
+        /// This function will send RBA's GUI message 10.- and handle the response. 
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -61,7 +61,7 @@ namespace RBASDKSampleApp
         }
 
         /// <summary>
-        /// This function will send best's GUI message 10.- and handle the response. 
+        /// This function will send RBA's GUI message 10.- and handle the response. 
         /// </summary>
         private void ResetPinpad()
         {
@@ -74,7 +74,7 @@ namespace RBASDKSampleApp
         #region set_amount_13_16
 
         /// <summary>
-        /// This function will send best's GUI message 13.- and handle the response. 
+        /// This function will send RBA's GUI message 13.- and handle the response. 
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -91,7 +91,7 @@ namespace RBASDKSampleApp
         }
 
         /// <summary>
-        /// This function will send best's GUI message 13.- and handle the response. 
+        /// This function will send RBA's GUI message 13.- and handle the response. 
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -126,7 +126,7 @@ namespace RBASDKSampleApp
         #region set_transaction_type_14_20
 
         /// <summary>
-        /// This function will send best's GUI message 14.- and handle the response. 
+        /// This function will send RBA's GUI message 14.- and handle the response. 
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -141,7 +141,7 @@ namespace RBASDKSampleApp
         }
 
         /// <summary>
-        /// This function will send best's GUI message 14.- and handle the response. 
+        /// This function will send RBA's GUI message 14.- and handle the response. 
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -156,7 +156,7 @@ namespace RBASDKSampleApp
         }
 
         /// <summary>
-        /// This function will send best's GUI message 14.- and handle the response. 
+        /// This function will send RBA's GUI message 14.- and handle the response. 
         /// </summary>
         /// <param name="TransactionType"></param>
         private void SetTransactionType(string TransactionType)
@@ -191,7 +191,7 @@ namespace RBASDKSampleApp
         #region software_reset_15_9_17
 
         /// <summary>
-        /// This function will send best's GUI message 15.- with option 9.- and handle the response.
+        /// This function will send RBA's GUI message 15.- with option 9.- and handle the response.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -201,7 +201,7 @@ namespace RBASDKSampleApp
         }
 
         /// <summary>
-        /// This function will send best's GUI message 15.- (Soft reset) with option 9.-
+        /// This function will send RBA's GUI message 15.- (Soft reset) with option 9.-
         /// </summary>
         private void Soft_Reset_15_9()
         {
@@ -215,13 +215,13 @@ namespace RBASDKSampleApp
         #region ga_data_non_dukpt_19_133
 
         /// <summary>
-        /// This function will send best's GUI message 19.- and handle the response 
+        /// This function will send RBA's GUI message 19.- and handle the response 
         /// </summary>
         private void Send19Response()
         {
             ERROR_ID returnValue;
-            string accountDataStatus = RBA_API.GetParam(PARAMETER_ID.P19_REQ_ACCOUNT_DATA_ORIGIN);
-            pinpadLogger("P19_REQ_ACCOUNT_DATA_ORIGIN: " + accountDataStatus);
+            string accountDataOrigin = RBA_API.GetParam(PARAMETER_ID.P19_REQ_ACCOUNT_DATA_ORIGIN);
+            pinpadLogger("P19_REQ_ACCOUNT_DATA_ORIGIN: " + accountDataOrigin);
             pinpadLogger("P19_REQ_TRACK1_DATA_STATUS: " + RBA_API.GetParam(PARAMETER_ID.P19_REQ_TRACK1_DATA_STATUS));
             pinpadLogger("P19_REQ_TRACK2_DATA_STATUS: " + RBA_API.GetParam(PARAMETER_ID.P19_REQ_TRACK2_DATA_STATUS));
             string counter = RBA_API.GetParam(PARAMETER_ID.P19_REQ_COUNTER);
@@ -249,7 +249,7 @@ namespace RBASDKSampleApp
             pinpadLogger("Service Code: " + serviceCode);
 
             //Verify if card is EMV
-            if (!string.IsNullOrEmpty(serviceCode) && (serviceCode[0] == '2' || serviceCode[0] == '6') && (!string.IsNullOrEmpty(accountDataStatus)) && (accountDataStatus != "h" && accountDataStatus != "d" && accountDataStatus != "b"))
+            if (!string.IsNullOrEmpty(serviceCode) && (serviceCode[0] == '2' || serviceCode[0] == '6') && (!string.IsNullOrEmpty(accountDataOrigin)) && (accountDataOrigin != "h" && accountDataOrigin != "d" && accountDataOrigin != "b"))
             {
                 returnValue = RBA_API.SetParam(PARAMETER_ID.P115_CARD_TYPE, "-");
                 returnValue = RBA_API.SetParam(PARAMETER_ID.P116_EMV_COUNTER, counter);
@@ -260,20 +260,20 @@ namespace RBASDKSampleApp
             }
             else
             {
-                if (accountDataStatus == "T")
+                if (accountDataOrigin == "T")
                 {
                     string trackData = RBA_API.GetParam(PARAMETER_ID.P126_MULTITRACK_TRACK1);
                     string dateOfExpire = RBA_API.GetParam(PARAMETER_ID.P127_MULTITRACK_EXPIRATION);
                     string cvvCode = RBA_API.GetParam(PARAMETER_ID.P128_MULTITRACK_CVV);
-                    string dynmicManyalEntryType = "";
+                    string dynamicManualEntryType = "";
                     this.Invoke(new MethodInvoker(() =>
                     {
-                        dynmicManyalEntryType = cmbDynamicManualEntry.Text.Substring(0, 1);
+                        dynamicManualEntryType = cmbDynamicManualEntry.Text.Substring(0, 1);
                     }));
 
 
-                    EnterYourOwnMessage("19." + dynmicManyalEntryType + counter + trackData + "[FS]" + dateOfExpire + "[FS]" + cvvCode);
-                    pinpadLogger("19. response sent with: " + dynmicManyalEntryType);
+                    EnterYourOwnMessage("19." + dynamicManualEntryType + counter + trackData + "[FS]" + dateOfExpire + "[FS]" + cvvCode);
+                    pinpadLogger("19. response sent with: " + dynamicManualEntryType);
                 }
                 else
                 {
@@ -302,7 +302,7 @@ namespace RBASDKSampleApp
 
                 if (RBA_API.GetParam(PARAMETER_ID.P285_OPT_SCRIPT_LOOKUP_STATUS) == "2")
                 {
-                    ParseOnGuardData(track2Data, accountDataStatus);
+                    ParseOnGuardData(track2Data, accountDataOrigin);
                 }
                 
             }
@@ -329,7 +329,7 @@ namespace RBASDKSampleApp
         #region signature_20_11
 
         /// <summary>
-        /// This function will send best's GUI message 20.- and handle the response
+        /// This function will send RBA's GUI message 20.- and handle the response
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -424,7 +424,7 @@ namespace RBASDKSampleApp
         #region digitizer_config_60_61
 
         /// <summary>
-        /// This function will send best's GUI messages 00.-, 60.- and 61.- and handle the response.
+        /// This function will send RBA's GUI messages 00.-, 60.- and 61.- and handle the response.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

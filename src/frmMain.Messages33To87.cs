@@ -177,29 +177,29 @@ namespace RBASDKSampleApp
 
                 panelMenuMessage.Controls.Add(label);
 
-                TextBox texbox = new TextBox();
+                TextBox textBox = new TextBox();
                 position = panelMenuMessage.Controls.OfType<TextBox>().ToList().Count;
                 if (position > 6 && position < 14)
                 {
-                    texbox.Location = new System.Drawing.Point(165, 25 * (position % 7));
+                    textBox.Location = new System.Drawing.Point(165, 25 * (position % 7));
                 }
                 else if (position > 13 && position < 21)
                 {
-                    texbox.Location = new System.Drawing.Point(290, 25 * (position % 7));
+                    textBox.Location = new System.Drawing.Point(290, 25 * (position % 7));
                 }
                 else if (position > 20)
                 {
-                    texbox.Location = new System.Drawing.Point(415, 25 * (position % 7));
+                    textBox.Location = new System.Drawing.Point(415, 25 * (position % 7));
                 }
                 else
                 {
-                    texbox.Location = new System.Drawing.Point(40, 25 * (position % 7));
+                    textBox.Location = new System.Drawing.Point(40, 25 * (position % 7));
                 }
-                texbox.Size = new System.Drawing.Size(80, 20);
-                texbox.Name = "txtMenuItem" + (position + 1);
-                texbox.Text = "Item " + (position + 1);
+                textBox.Size = new System.Drawing.Size(80, 20);
+                textBox.Name = "txtMenuItem" + (position + 1);
+                textBox.Text = "Item " + (position + 1);
 
-                panelMenuMessage.Controls.Add(texbox);
+                panelMenuMessage.Controls.Add(textBox);
             }
         }
 
@@ -558,21 +558,21 @@ namespace RBASDKSampleApp
             int position = panelUpdateScreen.Controls.OfType<Panel>().ToList().Count;
             if (position < 9)
             {
-                Panel Panel = new Panel();
-                Panel.BorderStyle = BorderStyle.FixedSingle;
+                Panel panel = new Panel();
+                panel.BorderStyle = BorderStyle.FixedSingle;
                 if (position > 2 && position < 6)
                 {
-                    Panel.Location = new System.Drawing.Point(172, 66 * (position % 3) + 6);
+                    panel.Location = new System.Drawing.Point(172, 66 * (position % 3) + 6);
                 }
                 else if (position > 5 && position < 9)
                 {
-                    Panel.Location = new System.Drawing.Point(344, 66 * (position % 3) + 6);
+                    panel.Location = new System.Drawing.Point(344, 66 * (position % 3) + 6);
                 }
                 else
                 {
-                    Panel.Location = new System.Drawing.Point(0, 66 * (position % 3) + 6);
+                    panel.Location = new System.Drawing.Point(0, 66 * (position % 3) + 6);
                 }
-                Panel.Size = new System.Drawing.Size(170, 65);
+                panel.Size = new System.Drawing.Size(170, 65);
 
                 Label labelVariable = new Label();
                 labelVariable.Location = new System.Drawing.Point(0, 4);
@@ -613,13 +613,13 @@ namespace RBASDKSampleApp
                 radioButtonB.Checked = false;
 
                 panelUpdateScreen.Name = "panelUpdateScreen" + (position + 1);
-                Panel.Controls.Add(labelVariable);
-                Panel.Controls.Add(labelValue);
-                Panel.Controls.Add(textboxVariable);
-                Panel.Controls.Add(radioButtonT);
-                Panel.Controls.Add(radioButtonB);
-                Panel.Controls.Add(textboxValue);
-                panelUpdateScreen.Controls.Add(Panel);
+                panel.Controls.Add(labelVariable);
+                panel.Controls.Add(labelValue);
+                panel.Controls.Add(textboxVariable);
+                panel.Controls.Add(radioButtonT);
+                panel.Controls.Add(radioButtonB);
+                panel.Controls.Add(textboxValue);
+                panelUpdateScreen.Controls.Add(panel);
             }
         }
 

@@ -319,7 +319,7 @@ namespace RBASDKSampleApp
 
                         try
                         {
-                            char US = (char)28;
+                            char FS = (char)28;
 
                             String P87ExitType = RBA_API.GetParam(PARAMETER_ID.P87_RES_EXIT_TYPE);// P87 FIELD 001
                             pinpadLogger("P87_RES_EXIT_TYPE: " + P87ExitType);
@@ -342,9 +342,9 @@ namespace RBASDKSampleApp
                                 // SubStringing the ASCII data as 1C in between the string
                                 if (!string.IsNullOrEmpty(CARDDATA))
                                 {
-                                    if (CARDDATA.IndexOf(US) != -1)
+                                    if (CARDDATA.IndexOf(FS) != -1)
                                     {
-                                        CARDDATA = CARDDATA.Replace(US.ToString(), "");
+                                        CARDDATA = CARDDATA.Replace(FS.ToString(), "");
                                     }
                                 }
 
