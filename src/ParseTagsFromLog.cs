@@ -1728,7 +1728,7 @@ namespace RBASDKSampleApp
                     {
                         m_main.pinpadLogger("Tag D1003(Confirmation response code ): " + s);
                         m_main.pinpadLogger("---------Confirmation response code (1003)----------");
-                        string resCode = "N"; resCode = s[10].ToString();
+                        string resCode = s[10].ToString();
                         if (resCode == "A") { m_main.pinpadLogger("   " + resCode + " - Transaction Approved"); }
                         else if (resCode == "D") { m_main.pinpadLogger("   " + resCode + " - Transaction Declined"); }
                         else if (resCode == "C") { m_main.pinpadLogger("   " + resCode + " - Transaction Completed(refund)"); }

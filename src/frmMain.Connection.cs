@@ -306,8 +306,7 @@ namespace RBASDKSampleApp
                         settCommunication.ip_config.SocketDescriptor = (int)m_client.Client.Handle;     //Set the client's descriptor
 
                         //Call Connect() to associate the client's descriptor with the rba instance
-                        ERROR_ID error = ERROR_ID.SUCCESS;
-                        error = RBA_API.Connect(settCommunication);
+                        ERROR_ID error = RBA_API.Connect(settCommunication);
                         if (error == ERROR_ID.ERR_USER_ALREADY_CONNECTED)
                         {
                             pinpadLoggerWithTimestamp("ALREADY CONNECTED\n");
@@ -375,8 +374,7 @@ namespace RBASDKSampleApp
                         RBA_API.SetAttribute(ATTRIBUTE_ID.ATTR_ID_DEVICE_SSL_KEY, txtSSLPrivateKeyFile.Text);
                         RBA_API.SetAttribute(ATTRIBUTE_ID.ATTR_ID_DEVICE_SSL_CERT, txtSSLLocalCertificateFile.Text);
                         // Open RBA Connection
-                        ERROR_ID error = ERROR_ID.SUCCESS;
-                        error = RBA_API.Connect(settCommunication);
+                        ERROR_ID error = RBA_API.Connect(settCommunication);
                         if (error == ERROR_ID.ERR_USER_ALREADY_CONNECTED)
                         {
                             pinpadLoggerWithTimestamp("ALREADY CONNECTED\n");

@@ -720,8 +720,7 @@ namespace RBASDKSampleApp
         {
             if (chkServerMode.Checked == true)
             {
-                string ipAddress = GetLocalIPAddress(Dns.GetHostName());
-                txtIPAddress.Text = ipAddress;
+                txtIPAddress.Text = GetLocalIPAddress(Dns.GetHostName());
             }
         }
 

@@ -20,7 +20,6 @@ namespace RBASDKSampleApp
         private void btnHealthStat_Click(object sender, EventArgs e)
         {
             ERROR_ID returnValue = RBA_API.ProcessMessage(MESSAGE_ID.P08_HEALTH_STAT);
-            var value   = RBA_API.GetParam(PARAMETER_ID.P77_OPT_HOST_NAME);
             pinpadLoggerWithTimestamp("ProcessMessage 08. " + returnValue);
             pinpadLogger("P08_RES_COUNT_MSR_SWIPES: " + RBA_API.GetParam(PARAMETER_ID.P08_RES_COUNT_MSR_SWIPES));
             pinpadLogger("P08_RES_COUNT_BAD_TRACK1_READS: " + RBA_API.GetParam(PARAMETER_ID.P08_RES_COUNT_BAD_TRACK1_READS));
@@ -375,7 +374,7 @@ namespace RBASDKSampleApp
                 {
                     RBA_API.SetParam(PARAMETER_ID.P187_OPT_VARIABLE_NAME, "00070" + Convert.ToString(i));
 
-                    ERROR_ID returnValue = RBA_API.ProcessMessage(MESSAGE_ID.P29_GET_TRANSACTION_ACCOUNT_DATA);
+                    RBA_API.ProcessMessage(MESSAGE_ID.P29_GET_TRANSACTION_ACCOUNT_DATA);
                     letters = RBA_API.GetParam(PARAMETER_ID.P190_OPT_VARIABLE_VAL);
                     totalData += letters;
                     pinpadLogger("P29_RES_VARIABLE_DATA for 00070" + Convert.ToString(i) + ":" + Environment.NewLine + letters);
@@ -405,8 +404,7 @@ namespace RBASDKSampleApp
         private void displaySignature(string SigData)
         {
             //This code is to create an image from the signature bitmap data
-            string sigString = SigData;
-            IngenicoSignature.Load(Encoding.ASCII.GetBytes(sigString), sigString.Length);
+            IngenicoSignature.Load(Encoding.ASCII.GetBytes(SigData), SigData.Length);
 
             // Here we draw the signature data into the file, you can specify the type of image you want (GIF, BMP, JPEG, TIFF, etc.).
             IngenicoSignature.Draw(Path.Combine(Application.StartupPath, "sig.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
@@ -455,8 +453,7 @@ namespace RBASDKSampleApp
 
         private void btnCreatImageFromLog_Click(object sender, EventArgs e)
         {
-            string signaturePayload = txtSignatureTest.Text;
-            displaySignature(signaturePayload);
+            displaySignature(txtSignatureTest.Text);
         }
         #endregion
 
@@ -472,16 +469,16 @@ namespace RBASDKSampleApp
 
         private void inputRequest(string formatID, string promptID, string maxInput, string minInput, string formName)
         {
-            ERROR_ID PAR2 = RBA_API.SetParam(PARAMETER_ID.P138_INPUT_FORMAT, formatID);
-            ERROR_ID PAR1 = RBA_API.SetParam(PARAMETER_ID.P135_INPUT_PROMPT_ID, promptID);
-            ERROR_ID PAR4 = RBA_API.SetParam(PARAMETER_ID.P136_INPUT_MAX_SIZE, maxInput);
-            ERROR_ID PAR5 = RBA_API.SetParam(PARAMETER_ID.P137_INPUT_MIN_SIZE, minInput);
-            ERROR_ID PAR6 = RBA_API.SetParam(PARAMETER_ID.P134_INPUT_TYPE, "0");
+            RBA_API.SetParam(PARAMETER_ID.P138_INPUT_FORMAT, formatID);
+            RBA_API.SetParam(PARAMETER_ID.P135_INPUT_PROMPT_ID, promptID);
+            RBA_API.SetParam(PARAMETER_ID.P136_INPUT_MAX_SIZE, maxInput);
+            RBA_API.SetParam(PARAMETER_ID.P137_INPUT_MIN_SIZE, minInput);
+            RBA_API.SetParam(PARAMETER_ID.P134_INPUT_TYPE, "0");
              
 
             if (formName != "")
             {
-                ERROR_ID PAR7 = RBA_API.SetParam(PARAMETER_ID.P139_INPUT_FORM_NAME, formName);
+                RBA_API.SetParam(PARAMETER_ID.P139_INPUT_FORM_NAME, formName);
                 
             }
 

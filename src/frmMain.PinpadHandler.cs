@@ -68,7 +68,7 @@ namespace RBASDKSampleApp
                         pinpadLoggerWithTimestamp("Unsolicited message: " + msgID + "\n");
 
                         pinpadLogger("P21_RES_EXIT_TYPE: " + RBA_SDK.RBA_API.GetParam(RBA_SDK.PARAMETER_ID.P21_RES_EXIT_TYPE));
-                        pinpadLogger("P21_RES_INPUT_DATA: " + RBA_SDK.RBA_API.GetParam(RBA_SDK.PARAMETER_ID.P21_RES_INPUT_DATA).ToString());
+                        pinpadLogger("P21_RES_INPUT_DATA: " + RBA_SDK.RBA_API.GetParam(RBA_SDK.PARAMETER_ID.P21_RES_INPUT_DATA));
                         break;
                     }
                 case RBA_SDK.MESSAGE_ID.UM_ASYNC_P23_GET_SWIPE:
@@ -264,8 +264,7 @@ namespace RBASDKSampleApp
                         }
 
                         returnCode = RBA_API.SetParam(PARAMETER_ID.P50_RES_AUTHORIZATION_CODE, "100001");
-                        DateTime dtNow = DateTime.Now;
-                        string sResDate = dtNow.ToString("yyMMdd");
+                        string sResDate = DateTime.Now.ToString("yyMMdd");
 
                         returnCode = RBA_API.SetParam(PARAMETER_ID.P50_RES_REFERENCE_DATE, sResDate); // always use YYMMDD (6 numeric) format
 
@@ -534,7 +533,6 @@ namespace RBASDKSampleApp
                         pinpadLogger("****************************************************************");
                         String ERROR = RBA_API.GetParam(PARAMETER_ID.P107_RES_TAGERROR_FLAG); // P107 FIELD 001
                         byte[] byteTagData = new byte[1];
-                        byte[] byteLabel = new byte[1];
                         if (ERROR == "E")
                         {
                             pinpadLogger(" ERROR RECEIVED");
@@ -581,7 +579,6 @@ namespace RBASDKSampleApp
                         Invoke((MethodInvoker)(() => lstboxCandidateList.Items.Clear()));
 
                         byte[] byteTagData = new byte[1];
-                        byte[] byteLabel = new byte[1];
                         if (ERROR == "E")
                         {
                             pinpadLogger(" ERROR RECEIVED");

@@ -424,22 +424,19 @@ namespace RBASDKSampleApp
                 }
                 else
                 {
-                    string strMsg = line;
-                    txtTraceLogger.AppendText(strMsg + Environment.NewLine);
+                    txtTraceLogger.AppendText(line + Environment.NewLine);
                     // Write everything to the log file
-                    var appDir = Application.StartupPath;
-                    var logfilename = Path.Combine(appDir.ToString(), "RBA.log");
-                    var fileExists = File.Exists(logfilename);
-                    if (!fileExists)  //Create the log file and write into it
+                    var logfilename = Path.Combine(Application.StartupPath, "RBA.log");
+                    if (!File.Exists(logfilename))  //Create the log file and write into it
                     {
                         var sw = File.CreateText(logfilename);
-                        sw.WriteLine(strMsg);
+                        sw.WriteLine(line);
                         sw.Close();
                     }
                     else //Append to the end of the log file
                     {
                         var sw = File.AppendText(logfilename);
-                        sw.WriteLine(strMsg);
+                        sw.WriteLine(line);
                         sw.Close();
                     }
                 }
@@ -469,8 +466,7 @@ namespace RBASDKSampleApp
         /// <param name="line"></param>
         private void pinpadLoggerWithTimestamp(string line)
         {
-            System.DateTime curTimestamp = System.DateTime.Now;
-            string myTimestamp = curTimestamp.ToString("MM/dd HH:mm:sstt");
+            string myTimestamp = System.DateTime.Now.ToString("MM/dd HH:mm:sstt");
             if (this.InvokeRequired)
             {
                 SetTextCallback dc = new SetTextCallback(pinpadLoggerWithTimestamp);
