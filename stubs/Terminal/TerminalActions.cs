@@ -192,7 +192,7 @@ namespace Terminal
                 case "candidates":
                     if (args.Length == 0)
                         return "candidates AID|T<tag>=<hex>...";
-                    string[] aids = args.Where(a => !a.Contains("=")).ToArray();
+                    string[] aids = args.Where(a => TagField(a) == null).ToArray();
                     Reply(MESSAGE_ID.UM_ASYNC_P111_EMV_CANDIDATELIST_REQ_FROMPP, new[] { (PARAMETER_ID.P111_RES_TAGERROR_FLAG, "0") },
                         args.Select(a => TagField(a) ?? new KeyValuePair<int, byte[]>(0x4F, FromHex(a))).ToList());
                     Show(new[] { "Select application" }.Concat(aids).ToArray());
